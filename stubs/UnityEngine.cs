@@ -70,7 +70,7 @@ namespace UnityEngine
             var fresh = scripts.Where(script => !script.awoken).ToList();
             fresh.ForEach(script => { script.awoken = true; script.Send("Awake"); });
             fresh.ForEach(script => script.Send("Start"));
-            scripts.Where(script => script.enabled).ToList().ForEach(script => script.Send("Update"));
+            scripts.Where(script => script.enabled && script.gameObject.activeSelf).ToList().ForEach(script => script.Send("Update"));
             endOfFrame.RemoveAll(routine => !routine.MoveNext());
             Input.pressed.Clear();
         }

@@ -28,6 +28,7 @@ public class BirdController : MonoBehaviour
         _obj = this.gameObject;
         jumpForce = 200;
         _isMuted = false;
+        AudioListener.pause = _isMuted;
 
         _audioSource = _obj.GetComponent<AudioSource>();
         if (_gameController == null)
@@ -39,7 +40,7 @@ public class BirdController : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0))
+        if (Time.timeScale > 0 && (Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0)))
         {
             _audioSource.clip = jumpClip;
             _audioSource.Play();

@@ -8,7 +8,7 @@ public class ShareButton : MonoBehaviour
 
     public void OnClickShareButton()
     {
-        _shareMessage = "Geeperzzz Mister I cant believe I scored " + " points in Flappy Bird!";
+        _shareMessage = "Geeperzzz Mister I cant believe I scored " + GameManager.instance.scoreText.text + " points in Flappy Bird!";
 
         StartCoroutine(TakeScreenshotAndShare());
     }
@@ -30,7 +30,7 @@ public class ShareButton : MonoBehaviour
         new NativeShare()
             .AddFile(filePath)
             .SetSubject("Flappy Bird")
-            .SetText("Hello world!")
+            .SetText(_shareMessage)
             .SetUrl("https://github.com/yasirkula/UnityNativeShare")
             .SetCallback((result, shareTarget) => Debug.Log("Share result: " + result + ", selected app: " + shareTarget))
             .Share();
